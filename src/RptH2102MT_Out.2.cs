@@ -1,8 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Data;
+using System.Reflection;
 
 using GrapeCity.ActiveReports;
+using GrapeCity.ActiveReports.SectionReportModel;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 
@@ -151,6 +153,104 @@ namespace H2102MT
 			} else {
 				txtTENPO_ARARI_YOSAN.Text = Strings.Format((Conversions.ToDecimal(txtTENPO_ARARI_ARAKIN.Text) / Conversions.ToDecimal(txtTENPO_YOSAN_SORI.Text)) * 100, "###0.00") + "%";
 			}
+		}
+		/// <summary>
+		/// プリントDataｻﾌﾞﾙｰﾁﾝ(部門明細)
+		/// </summary>
+		private void SubプリントData_BUMON()
+		{
+			// 金額は数値のまま渡し、フッターで合計する
+			Fields["KOSU_KOSU"].Value = Conversions.ToDecimal(mRow_Main["KOSU"]);
+			Fields["Z_KOSU_KOSU"].Value = Conversions.ToDecimal(mRow_Main["Z_KOSU"]);
+			Fields["KINGAKU_KINGAKU"].Value = Conversions.ToDecimal(mRow_Main["KINGAKU"]);
+			Fields["KINGAKU_NEBIK"].Value = Conversions.ToDecimal(mRow_Main["NEBIK"]);
+			Fields["Z_KINGAKU_KINGAKU"].Value = Conversions.ToDecimal(mRow_Main["Z_KINGAKU"]);
+			Fields["ARARI_ARAKIN"].Value = Conversions.ToDecimal(mRow_Main["ARARI"]);
+			Fields["Z_ARARI_ARAKIN"].Value = Conversions.ToDecimal(mRow_Main["Z_ARARI"]);
+			Fields["YOSAN_URKEI"].Value = Conversions.ToDecimal(mRow_Main["YOSAN_URKEI"]);
+			Fields["YOSAN_SORI"].Value = Conversions.ToDecimal(mRow_Main["YOSAN_SORI"]);
+			int wintTenpo = Conversions.ToInteger(mRow_Main["TENPO"]);
+			//店舗,部門,分類,商品
+			DataRow wobjFindRow = ModH2102MT_Main.gdtbKyaku.Rows.Find(new object[] { wintTenpo, Conversions.ToInteger(mRow_Main["BUMON"]), 9999, 9999 });
+			Sub算出項目設定(wintTenpo, wobjFindRow, strName => Conversions.ToDecimal(Fields[strName].Value), (strName, strText) => Fields[strName].Value = strText);
+		}
+		/// <summary>
+		/// プリントDataｻﾌﾞﾙｰﾁﾝ(分類計)
+		/// </summary>
+		private void SubプリントData_BUNRI()
+		{
+			//店舗,部門,分類,商品
+			DataRow wobjFindRow = ModH2102MT_Main.gdtbKyaku.Rows.Find(new object[] { mintTenpo, 9999, Conversions.ToInteger(txtBUNRI_CD.Text), 9999 });
+			Sub算出項目設定(mintTenpo, wobjFindRow, strName => Conversions.ToDecimal(Fncテキスト("BUNRI_" + strName).Text), (strName, strText) => Fncテキスト("BUNRI_" + strName).Text = strText);
+		}
+		/// <summary>
+		/// プリントDataｻﾌﾞﾙｰﾁﾝ(大分類計)。客数の表に大分類の行はなく、客数の項目は空白
+		/// </summary>
+		private void SubプリントData_DBNRI()
+		{
+			Sub算出項目設定(mintTenpo, null, strName => Conversions.ToDecimal(Fncテキスト("DBNRI_" + strName).Text), (strName, strText) => Fncテキスト("DBNRI_" + strName).Text = strText);
+		}
+		/// <summary>
+		/// 明細・分類計・大分類計の算出項目(SubプリントData_TENPO の規則、構成比は店舗に対する割合)
+		/// </summary>
+		private void Sub算出項目設定(int intTenpo, DataRow objKyaku, Func<string, decimal> fncGet, Action<string, string> subSet)
+		{
+			decimal wdecKosu = fncGet("KOSU_KOSU");
+			decimal wdecKingaku = fncGet("KINGAKU_KINGAKU");
+			decimal wdecArari = fncGet("ARARI_ARAKIN");
+			decimal wdecKyaku = 0;
+			//構成比の分母(店舗)
+			string wstrTenpo = "TENPO = " + intTenpo;
+			DataRow wobjTenpoRow = ModH2102MT_Main.gdtbKyaku.Rows.Find(new object[] { intTenpo, 9999, 9999, 9999 });
+			//客数
+			if (objKyaku == null) {
+				subSet("KOSU_K_POINT", "");
+				subSet("KYAKU_KYAKU", "");
+				subSet("KYAKU_ZENNEN", "");
+				subSet("KYAKU_KOUSEI", "");
+			} else {
+				wdecKyaku = Conversions.ToDecimal(objKyaku["D_KYAKU"]);
+				if (wdecKosu == 0 | wdecKyaku == 0) {
+					subSet("KOSU_K_POINT", "");
+				} else {
+					// 小数1桁で切り捨て
+					subSet("KOSU_K_POINT", Strings.Format(Conversion.Fix(wdecKosu / wdecKyaku * 10) / 10, "##,###,##0.0"));
+				}
+				subSet("KYAKU_KYAKU", Strings.Format(wdecKyaku, "####,###,##0"));
+				subSet("KYAKU_ZENNEN", Fnc比率(wdecKyaku, Conversions.ToDecimal(objKyaku["ZD_KYAKU"])));
+				subSet("KYAKU_KOUSEI", Fnc比率(wdecKyaku, wobjTenpoRow == null ? 0 : Conversions.ToDecimal(wobjTenpoRow["D_KYAKU"])));
+			}
+			subSet("KOSU_ZENNEN", Fnc比率(wdecKosu, fncGet("Z_KOSU_KOSU")));
+			subSet("KOSU_KOUSEI", Fnc比率(wdecKosu, Conversions.ToDecimal(ModH2102MT_Main.gdtbMain.Compute("SUM(KOSU)", wstrTenpo))));
+			//客単価・点数単価(切り捨て)
+			subSet("KINGAKU_K_TANKA", wdecKingaku == 0 | wdecKyaku == 0 ? "" : Strings.Format(Conversion.Fix(wdecKingaku / wdecKyaku), "####,###,##0"));
+			subSet("KINGAKU_P_TANKA", wdecKingaku == 0 | wdecKosu == 0 ? "" : Strings.Format(Conversion.Fix(wdecKingaku / wdecKosu), "####,###,##0"));
+			subSet("KINGAKU_ZENNEN", Fnc比率(wdecKingaku, fncGet("Z_KINGAKU_KINGAKU")));
+			subSet("KINGAKU_KOUSEI", Fnc比率(wdecKingaku, Conversions.ToDecimal(ModH2102MT_Main.gdtbMain.Compute("SUM(KINGAKU)", wstrTenpo))));
+			//粗利率
+			subSet("ARARI_ARA", Fnc比率(wdecArari, wdecKingaku));
+			subSet("ARARI_ZENNEN", Fnc比率(wdecArari, fncGet("Z_ARARI_ARAKIN")));
+			subSet("ARARI_KOUSEI", Fnc比率(wdecArari, Conversions.ToDecimal(ModH2102MT_Main.gdtbMain.Compute("SUM(ARARI)", wstrTenpo))));
+			//予算比
+			subSet("URIAGE_YOSAN", Fnc比率(wdecKingaku, fncGet("YOSAN_URKEI")));
+			subSet("ARARI_YOSAN", Fnc比率(wdecArari, fncGet("YOSAN_SORI")));
+		}
+		/// <summary>
+		/// 比率(a / b x 100、どちらかが 0 の時は空白)
+		/// </summary>
+		private static string Fnc比率(decimal a, decimal b)
+		{
+			if (a == 0 | b == 0) {
+				return "";
+			}
+			return Strings.Format(a / b * 100, "###0.00") + "%";
+		}
+		/// <summary>
+		/// 名前(txt の後)のテキストボックス
+		/// </summary>
+		private TextBox Fncテキスト(string strName)
+		{
+			return (TextBox)GetType().GetField("txt" + strName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this);
 		}
 		/// <summary>
 		/// 抽出条件設定ｻﾌﾞﾙｰﾁﾝ()
@@ -367,6 +467,44 @@ namespace H2102MT
 			dtbtitle.Columns["FROM"].DefaultValue = "";
 			dtbtitle.Columns["To"].DefaultValue = "";
 			dtbtitle.Columns["TOFLAG"].DefaultValue = 0;
+		}
+
+		/// <summary>
+		/// 抽出条件格納ｻﾌﾞﾙｰﾁﾝ(条件画面の条件ごとに1行、基準位置は一番上の条件)
+		/// </summary>
+		private void Sub検索条件格納(ref DataTable dtbtitle, ref int intBasePosY)
+		{
+			Frmプリント範囲.Frm条件 wfrm = ModH2102MT_Main.gFrmプリント範囲;
+			DataRow wobjRow = dtbtitle.NewRow();
+			wobjRow["NAME"] = "日付";
+			wobjRow["POSY"] = wfrm.txt日付From.Top;
+			wobjRow["FROM"] = wfrm.txt日付From.Text;
+			wobjRow["To"] = wfrm.txt日付To.Text;
+			wobjRow["TOFLAG"] = 1;
+			dtbtitle.Rows.Add(wobjRow);
+			foreach (DataRow row in dtbtitle.Rows) {
+				if (intBasePosY == -1 | Conversions.ToInteger(row["POSY"]) < intBasePosY) {
+					intBasePosY = Conversions.ToInteger(row["POSY"]);
+				}
+			}
+		}
+
+		/// <summary>
+		/// 抽出条件設定ｻﾌﾞﾙｰﾁﾝ(「名前 : From ～ To」を順に並べる)
+		/// </summary>
+		private void Sub検索条件設定(DataTable dtbtitle, int intBasePosY)
+		{
+			string wstrJyoken = "";
+			foreach (DataRow row in dtbtitle.Rows) {
+				if (wstrJyoken != "") {
+					wstrJyoken = wstrJyoken + Strings.Space(2);
+				}
+				wstrJyoken = wstrJyoken + row["NAME"] + " : " + row["FROM"];
+				if (Conversions.ToInteger(row["TOFLAG"]) == 1) {
+					wstrJyoken = wstrJyoken + " ～ " + row["To"];
+				}
+			}
+			lbl検索条件.Text = wstrJyoken;
 		}
 	}
 }
