@@ -9,7 +9,9 @@ select s.tenpo, s.bumon, d::date, s.kosu, s.kingaku, s.nebik, s.arari, s.kingaku
 from (values (1, 101, 10, 3000, 100, 900), (1, 102, 6, 2500, 0, 600), (1, 121, 20, 2000, 40, 600), (1, 122, 8, 800, 0, 200),
   (1, 211, 4, 1200, 0, 480), (2, 101, 6, 1800, 0, 540), (2, 211, 2, 600, 0, 240)) s (tenpo, bumon, kosu, kingaku, nebik, arari),
   generate_series(date '2026-12-01', date '2026-12-03', interval '1 day') d;
-insert into uriage select tenpo, bumon, (ymd - interval '1 year')::date, kosu / 2, kingaku / 2, nebik, arari / 2, 0, 0 from uriage;
+-- department 211 is new at store 2: no previous year
+insert into uriage select tenpo, bumon, (ymd - interval '1 year')::date, kosu / 2, kingaku / 2, nebik, arari / 2, 0, 0 from uriage
+  where not (tenpo = 2 and bumon = 211);
 -- customers of store 1 only: the store, departments 101 and 121, category 11
 insert into kyaku
 select 1, k.bumon, k.bunri, 9999, d::date, k.kyaku

@@ -48,7 +48,7 @@ namespace H2102MT.Tests
                 Lines(output, "1\t食品")[0]);
             Assert.Equal("1\t本店\t144\t1.6\t200.00%\t\t90\t200.00%\t\t28,500\t316\t197\t200.00%\t420\t\t8,340\t29.26%\t200.00%\t\t65.52%\t84.76%",
                 Lines(output, "1\t本店\t144")[0]);
-            Assert.StartsWith("店舗合計\t168\t1.8\t200.00%\t\t90\t", Lines(output, "店舗合計\t1")[0]);
+            Assert.StartsWith("店舗合計\t168\t1.8\t207.41%\t\t90\t", Lines(output, "店舗合計\t1")[0]);
             Assert.Equal(3, Lines(output, "101\t青果").Length);
             Assert.True(ModH2102MT_Main.gcntFP.IsDisposed);
         }
@@ -144,6 +144,9 @@ namespace H2102MT.Tests
         [Fact]
         public void ZeroSideLeavesRatiosBlank()
         {
+            // store 2's department 211 has no previous year
+            Assert.Equal("211\t日用雑貨\t6\t\t\t25.00%\t\t\t\t1,800\t\t300\t\t0\t25.00%\t720\t40.00%\t\t30.77%\t37.50%\t70.59%",
+                Lines(Print(), "211\t")[1]);
             // 2027 has no sales: only the previous year (the sample's 2026) has figures
             var output = Print("2027/12/01", "2027/12/07");
             Assert.Equal("101\t青果\t0\t\t\t\t0\t\t\t0\t\t\t\t0\t\t0\t\t\t\t\t", Lines(output, "101\t")[0]);
