@@ -124,7 +124,7 @@ namespace H2102MT
             }
 
             DataInitialize += RptH2102MT_Out_DataInitialize;
-            FetchData += RptH2102MT_Out2_FetchData;
+            FetchData += RptH2102MT_Out_FetchData;
             GrpHTENPO.Format += GrpHTENPO_Format;
             Detail.Format += Detail_Format;
             GrpFBUNRI.Format += GrpFBUNRI_Format;

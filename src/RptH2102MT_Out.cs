@@ -9,7 +9,7 @@ using Microsoft.VisualBasic.CompilerServices;
 namespace H2102MT
 {
     /// <summary>
-    /// Summary description for H2102MT_Rpt1.
+    /// 売上高一覧表
     /// </summary>
     public partial class RptH2102MT_Out : SectionReport
     {
@@ -20,7 +20,7 @@ namespace H2102MT
             if ((ModH2102MT_Main.gintIniTotalPage == 1))
             {
                 // 日付
-                Label6.Left = (float)9.66F;
+                Label6.Left = 9.66F;
 
                 // ページ数
                 txtTotalPage.SummaryRunning = SummaryRunning.All;
@@ -188,7 +188,7 @@ namespace H2102MT
         }
 
 
-        private void RptH2102MT_Out2_FetchData(object sender, GrapeCity.ActiveReports.SectionReport.FetchEventArgs eArgs) {
+        private void RptH2102MT_Out_FetchData(object sender, GrapeCity.ActiveReports.SectionReport.FetchEventArgs eArgs) {
             // Rows are read from gdtbMain by index until mintI reaches mintDitailMax; for example,
             // with mintDitailMax 5 rows 0 to 4 are printed and the sixth fetch sets EOF.
             if (mintI > mintDitailMax - 1)
