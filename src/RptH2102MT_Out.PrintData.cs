@@ -27,7 +27,7 @@ namespace H2102MT
 			//店舗,部門,分類,商品
 			wvntFind[0] = mintTenpo;
 			// 9999 in department, class and item marks the store-wide total row of the customer
-			// table; the same key is rebuilt for every lookup below.
+			// table; the same key serves every lookup below.
 			wvntFind[1] = 9999;
 			wvntFind[2] = 9999;
 			wvntFind[3] = 9999;
@@ -64,14 +64,8 @@ namespace H2102MT
 			} else {
 				txtTENPO_KOSU_ZENNEN.Text = Strings.Format((Conversions.ToDecimal(txtTENPO_KOSU_KOSU.Text) / Conversions.ToDecimal(txtTENPO_Z_KOSU_KOSU.Text)) * 100, "###0.00") + "%";
 			}
-			object[] wvntFind2 = new object[4];
-			//店舗,部門,分類,商品
-			wvntFind2[0] = mintTenpo;
-			wvntFind2[1] = 9999;
-			wvntFind2[2] = 9999;
-			wvntFind2[3] = 9999;
 			//来店客数検索
-			wobjFindRow = ModH2102MT_Main.gdtbKyaku.Rows.Find(wvntFind2);
+			wobjFindRow = ModH2102MT_Main.gdtbKyaku.Rows.Find(wvntFind);
 			//客数
 			if (wobjFindRow == null) {
 				txtTENPO_KYAKU_KYAKU.Text = "";
@@ -83,14 +77,8 @@ namespace H2102MT
 			}
 			//客数構成比
 			txtTENPO_KYAKU_KOUSEI.Text = "";
-			object[] wvntFind3 = new object[4];
-			//店舗,部門,分類,商品
-			wvntFind3[0] = mintTenpo;
-			wvntFind3[1] = 9999;
-			wvntFind3[2] = 9999;
-			wvntFind3[3] = 9999;
 			//来店客数検索
-			wobjFindRow = ModH2102MT_Main.gdtbKyaku.Rows.Find(wvntFind3);
+			wobjFindRow = ModH2102MT_Main.gdtbKyaku.Rows.Find(wvntFind);
 			//客数前年比
 			if (wobjFindRow == null) {
 				txtTENPO_KYAKU_ZENNEN.Text = "";
@@ -325,66 +313,64 @@ namespace H2102MT
 
 				}
 			}
-			Frmプリント範囲.mFrmプリント範囲.チェックボックス項目[] wudtwChkButton2 = ModH2102MT_Main.gudtラジオボックス項目Data;
 			int wintCnt2 = 1;
-			if (wudtwChkButton2[wintCnt2].mintFlag == 1) {
+			if (wudtwChkButton[wintCnt2].mintFlag == 1) {
 				lbl12.Visible = true;
 				switch (ModH2102MT_Main.gintRbn1_Type) {
 				case 1:
-					lbl12.Text = wudtwChkButton2[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton2[wintCnt2].mstrchkNm1;
+					lbl12.Text = wudtwChkButton[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt2].mstrchkNm1;
 					break;
 				case 2:
-					lbl12.Text = wudtwChkButton2[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton2[wintCnt2].mstrchkNm2;
+					lbl12.Text = wudtwChkButton[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt2].mstrchkNm2;
 					break;
 				case 3:
-					lbl12.Text = wudtwChkButton2[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton2[wintCnt2].mstrchkNm3;
+					lbl12.Text = wudtwChkButton[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt2].mstrchkNm3;
 					break;
 				case 4:
-					lbl12.Text = wudtwChkButton2[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton2[wintCnt2].mstrchkNm4;
+					lbl12.Text = wudtwChkButton[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt2].mstrchkNm4;
 					break;
 				case 5:
-					lbl12.Text = wudtwChkButton2[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton2[wintCnt2].mstrchkNm5;
+					lbl12.Text = wudtwChkButton[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt2].mstrchkNm5;
 					break;
 				case 6:
-					lbl12.Text = wudtwChkButton2[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton2[wintCnt2].mstrchkNm6;
+					lbl12.Text = wudtwChkButton[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt2].mstrchkNm6;
 					break;
 				case 7:
-					lbl12.Text = wudtwChkButton2[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton2[wintCnt2].mstrchkNm7;
+					lbl12.Text = wudtwChkButton[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt2].mstrchkNm7;
 					break;
 				case 8:
-					lbl12.Text = wudtwChkButton2[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton2[wintCnt2].mstrchkNm8;
+					lbl12.Text = wudtwChkButton[wintCnt2].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt2].mstrchkNm8;
 					break;
 
 				}
 			}
-			Frmプリント範囲.mFrmプリント範囲.チェックボックス項目[] wudtwChkButton3 = ModH2102MT_Main.gudtラジオボックス項目Data;
 			int wintCnt3 = 3;
-			if (wudtwChkButton3[wintCnt3].mintFlag == 1) {
+			if (wudtwChkButton[wintCnt3].mintFlag == 1) {
 				lbl13.Visible = true;
 				switch (ModH2102MT_Main.gintRbn3_Type) {
 				case 1:
-					lbl13.Text = wudtwChkButton3[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton3[wintCnt3].mstrchkNm1;
+					lbl13.Text = wudtwChkButton[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt3].mstrchkNm1;
 					break;
 				case 2:
-					lbl13.Text = wudtwChkButton3[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton3[wintCnt3].mstrchkNm2;
+					lbl13.Text = wudtwChkButton[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt3].mstrchkNm2;
 					break;
 				case 3:
-					lbl13.Text = wudtwChkButton3[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton3[wintCnt3].mstrchkNm3;
+					lbl13.Text = wudtwChkButton[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt3].mstrchkNm3;
 					break;
 				case 4:
-					lbl13.Text = wudtwChkButton3[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton3[wintCnt3].mstrchkNm4;
+					lbl13.Text = wudtwChkButton[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt3].mstrchkNm4;
 					break;
 				case 5:
-					lbl13.Text = wudtwChkButton3[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton3[wintCnt3].mstrchkNm5;
+					lbl13.Text = wudtwChkButton[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt3].mstrchkNm5;
 					break;
 				case 6:
-					lbl13.Text = wudtwChkButton3[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton3[wintCnt3].mstrchkNm6;
+					lbl13.Text = wudtwChkButton[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt3].mstrchkNm6;
 					break;
 				case 7:
-					lbl13.Text = wudtwChkButton3[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton3[wintCnt3].mstrchkNm7;
+					lbl13.Text = wudtwChkButton[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt3].mstrchkNm7;
 					break;
 				case 8:
-					lbl13.Text = wudtwChkButton3[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton3[wintCnt3].mstrchkNm8;
+					lbl13.Text = wudtwChkButton[wintCnt3].mstrGbxNm + Strings.Space(2) + wudtwChkButton[wintCnt3].mstrchkNm8;
 					break;
 				}
 			}
