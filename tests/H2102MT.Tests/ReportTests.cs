@@ -37,7 +37,7 @@ namespace H2102MT.Tests
         }
 
         [Fact]
-        public void J1_SalesList()
+        public void SalesList()
         {
             var output = Print();
             Assert.Equal("101\t青果\t30\t1.2\t200.00%\t20.83%\t24\t200.00%\t26.67%\t9,000\t375\t300\t200.00%\t300\t31.58%\t2,700\t30.00%\t200.00%\t32.37%\t75.00%\t90.00%",
@@ -54,7 +54,7 @@ namespace H2102MT.Tests
         }
 
         [Fact]
-        public void J2_OutputLevel()
+        public void OutputLevel()
         {
             var byCategory = Print(level: 1);
             Assert.Empty(Lines(byCategory, "101\t"));
@@ -70,7 +70,7 @@ namespace H2102MT.Tests
         }
 
         [Fact]
-        public void J3_PreviousYear()
+        public void PreviousYear()
         {
             var output = Print(compare: 1);
             Assert.EndsWith("\t32.37%\t4,500\t1,350", Lines(output, "101\t")[0]);
@@ -81,7 +81,7 @@ namespace H2102MT.Tests
         }
 
         [Fact]
-        public void J4_PeriodAndWeather()
+        public void PeriodAndWeather()
         {
             var daily = Print();
             Assert.Contains("\t売上高一覧表（日次）\t", Header(daily));
@@ -94,7 +94,7 @@ namespace H2102MT.Tests
         }
 
         [Fact]
-        public void J5_ReportHeader()
+        public void ReportHeader()
         {
             var first = Header(Print()).Split('\t');
             var second = Header(Print()).Split('\t');
