@@ -178,6 +178,10 @@ namespace H2102MT
 		{
 			Sub算出項目設定(mintTenpo, null, strName => Conversions.ToDecimal(Fncテキスト("DBNRI_" + strName).Text), (strName, strText) => Fncテキスト("DBNRI_" + strName).Text = strText);
 		}
+		// 構成比の分母(店舗の個数・金額・粗利額)、店舗が変わった時だけ集計する
+		private int mintKouseiTenpo = -1;
+		private decimal mdecTenpoKosu, mdecTenpoKingaku, mdecTenpoArari;
+
 		/// <summary>
 		/// 明細・分類計・大分類計の算出項目(SubプリントData_TENPO の規則、構成比は店舗に対する割合)
 		/// </summary>
@@ -188,7 +192,13 @@ namespace H2102MT
 			decimal wdecArari = fncGet("ARARI_ARAKIN");
 			decimal wdecKyaku = 0;
 			//構成比の分母(店舗)
-			string wstrTenpo = "TENPO = " + intTenpo;
+			if (intTenpo != mintKouseiTenpo) {
+				string wstrTenpo = "TENPO = " + intTenpo;
+				mdecTenpoKosu = Conversions.ToDecimal(ModH2102MT_Main.gdtbMain.Compute("SUM(KOSU)", wstrTenpo));
+				mdecTenpoKingaku = Conversions.ToDecimal(ModH2102MT_Main.gdtbMain.Compute("SUM(KINGAKU)", wstrTenpo));
+				mdecTenpoArari = Conversions.ToDecimal(ModH2102MT_Main.gdtbMain.Compute("SUM(ARARI)", wstrTenpo));
+				mintKouseiTenpo = intTenpo;
+			}
 			DataRow wobjTenpoRow = ModH2102MT_Main.gdtbKyaku.Rows.Find(new object[] { intTenpo, 9999, 9999, 9999 });
 			//客数
 			if (objKyaku == null) {
@@ -209,16 +219,16 @@ namespace H2102MT
 				subSet("KYAKU_KOUSEI", Fnc比率(wdecKyaku, wobjTenpoRow == null ? 0 : Conversions.ToDecimal(wobjTenpoRow["D_KYAKU"])));
 			}
 			subSet("KOSU_ZENNEN", Fnc比率(wdecKosu, fncGet("Z_KOSU_KOSU")));
-			subSet("KOSU_KOUSEI", Fnc比率(wdecKosu, Conversions.ToDecimal(ModH2102MT_Main.gdtbMain.Compute("SUM(KOSU)", wstrTenpo))));
+			subSet("KOSU_KOUSEI", Fnc比率(wdecKosu, mdecTenpoKosu));
 			//客単価・点数単価(切り捨て)
 			subSet("KINGAKU_K_TANKA", wdecKingaku == 0 | wdecKyaku == 0 ? "" : Strings.Format(Conversion.Fix(wdecKingaku / wdecKyaku), "####,###,##0"));
 			subSet("KINGAKU_P_TANKA", wdecKingaku == 0 | wdecKosu == 0 ? "" : Strings.Format(Conversion.Fix(wdecKingaku / wdecKosu), "####,###,##0"));
 			subSet("KINGAKU_ZENNEN", Fnc比率(wdecKingaku, fncGet("Z_KINGAKU_KINGAKU")));
-			subSet("KINGAKU_KOUSEI", Fnc比率(wdecKingaku, Conversions.ToDecimal(ModH2102MT_Main.gdtbMain.Compute("SUM(KINGAKU)", wstrTenpo))));
+			subSet("KINGAKU_KOUSEI", Fnc比率(wdecKingaku, mdecTenpoKingaku));
 			//粗利率
 			subSet("ARARI_ARA", Fnc比率(wdecArari, wdecKingaku));
 			subSet("ARARI_ZENNEN", Fnc比率(wdecArari, fncGet("Z_ARARI_ARAKIN")));
-			subSet("ARARI_KOUSEI", Fnc比率(wdecArari, Conversions.ToDecimal(ModH2102MT_Main.gdtbMain.Compute("SUM(ARARI)", wstrTenpo))));
+			subSet("ARARI_KOUSEI", Fnc比率(wdecArari, mdecTenpoArari));
 			//予算比
 			subSet("URIAGE_YOSAN", Fnc比率(wdecKingaku, fncGet("YOSAN_URKEI")));
 			subSet("ARARI_YOSAN", Fnc比率(wdecArari, fncGet("YOSAN_SORI")));
