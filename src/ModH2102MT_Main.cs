@@ -112,6 +112,7 @@ namespace H2102MT
         /// </summary>
         private static void subデータ作成(DateTime dtmFrom, DateTime dtmTo, DateTime dtmZFrom, DateTime dtmZTo)
         {
+            mdic名称.Clear();
             gdtbMain = gobjCommDB.FncSQL実行(
                 "select coalesce(u.tenpo, 99999) as tenpo, b.dbnri, m.bunri, u.bumon, m.noprint," +
                 " sum(case when u.ymd between @p0 and @p1 then u.kosu else 0 end) as kosu," +
@@ -157,11 +158,20 @@ namespace H2102MT
             return Fnc名称取得("select dbnri_nm from dbnri_mst where dbnri = @p0", intCode);
         }
 
+        // 印刷中に読んだ名称（印刷ごとに空にする）
+        private static readonly Dictionary<string, string> mdic名称 = new Dictionary<string, string>();
+
         // マスタにない時は空白
         private static string Fnc名称取得(string strSQL, int intCode)
         {
-            DataTable wdtb = gobjCommDB.FncSQL実行(strSQL, intCode);
-            return wdtb.Rows.Count == 0 ? "" : wdtb.Rows[0][0].ToString();
+            string wstrKey = strSQL + intCode;
+            if (!mdic名称.TryGetValue(wstrKey, out string wstr名称))
+            {
+                DataTable wdtb = gobjCommDB.FncSQL実行(strSQL, intCode);
+                wstr名称 = wdtb.Rows.Count == 0 ? "" : wdtb.Rows[0][0].ToString();
+                mdic名称[wstrKey] = wstr名称;
+            }
+            return wstr名称;
         }
     }
 }
